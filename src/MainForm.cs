@@ -26,7 +26,9 @@ namespace UrunTanitim
 		public static DataTable urunTablo;
 		public static DataSet urunDSet;
 		public DataGrid mgrids;
-		public static string sf="\\";
+		public static string sf=System.IO.Path.DirectorySeparatorChar.ToString();
+		// Length of the URI prefix cut from CodeBase: "file:\" on Windows, "file:" on Unix so the root "/" stays.
+		public static int UriKes=(sf=="\\" ? 6 : 5);
 		public static int filtType=0;
 
 		public static string AktifResim="";
@@ -570,7 +572,7 @@ namespace UrunTanitim
 				label2.Text="";
 				// After a failure AktifPath steps back one level, so the next click is resolved
 				// against the parent folder.
-				AktifPath=OncekiPath()+"\\";
+				AktifPath=OncekiPath()+sf;
 			}
 			finally
 			{
@@ -644,7 +646,7 @@ namespace UrunTanitim
 		public static string DizinAdiGetir(String Path)
 		{			
 			string str=Path;	
-			string slash = "\\";		
+			string slash = sf;		
 			// Takes the part after the last backslash that is not the final character;
 			// "C:\Data\Kat\" and "C:\Data\Kat" both give "Kat".
 			for (int i=Path.Length-2;i > 0; i--)
@@ -667,16 +669,16 @@ namespace UrunTanitim
 		/// </summary>
 		public static string APath()
 		{
-			string YeniPath="\\Data";	
-			// CodeBase is a URI, so on non-CE platforms the first six characters of its directory
-			// name are cut off to leave a plain file path.
+			string YeniPath=sf+"Data";	
+			// CodeBase is a URI, so on non-CE platforms its "file:" prefix (UriKes characters) is
+			// cut off the directory name to leave a plain file path.
 			string Last=System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase);
 			Last=Last + YeniPath;
 			if (!Directory.Exists(Last))
 			{				
 				if (Platform()==true)
 				{
-					DirectoryInfo Di = new DirectoryInfo(Last.Substring(6));
+					DirectoryInfo Di = new DirectoryInfo(Last.Substring(UriKes));
 					Di.Create();
 				}
 				else
@@ -685,8 +687,8 @@ namespace UrunTanitim
 					Di.Create();
 				}
 			}
-			Last=Last + "\\";
-			if (Platform()==true) return Last.Substring(6); else return Last;
+			Last=Last + sf;
+			if (Platform()==true) return Last.Substring(UriKes); else return Last;
 		}
 		/// <summary>
 		/// Returns the executable folder with a trailing backslash; the settings files and list
@@ -697,13 +699,13 @@ namespace UrunTanitim
 			string Last=System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase);		
 			if (Platform()==true)
 			{
-				if (!Directory.Exists(Last.Substring(6))) 
+				if (!Directory.Exists(Last.Substring(UriKes))) 
 				{
-					DirectoryInfo Di = new DirectoryInfo(Last.Substring(6));
+					DirectoryInfo Di = new DirectoryInfo(Last.Substring(UriKes));
 					Di.Create();
 				}
-				Last=Last + "\\";
-				return Last.Substring(6);
+				Last=Last + sf;
+				return Last.Substring(UriKes);
 			}
 			else
 			{
@@ -712,7 +714,7 @@ namespace UrunTanitim
 					DirectoryInfo Di = new DirectoryInfo(Last);
 					Di.Create();
 				}
-				Last=Last + "\\";
+				Last=Last + sf;
 				return Last;
 			}
 		}
