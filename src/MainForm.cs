@@ -114,11 +114,12 @@ namespace UrunTanitim
 			ListViewItem li = new ListViewItem(MenuAdi);//Listeye ekliyor.
 			if (Direct==false)
 			{
-				// With only one icon loaded, a file item still asks for index 1, which has no
-				// image.
+				// Files take the file icon at index 1, folders the folder icon at index 0, the
+				// order MainFormLoad loads them in. With only one icon loaded, a file item still
+				// asks for index 1, which has no image.
 				if (rsList.Images.Count >=1 )
 				{
-					li.ImageIndex = 0;
+					li.ImageIndex = 1;
 				}
 				else li.ImageIndex = -1;
 			}
@@ -126,7 +127,7 @@ namespace UrunTanitim
 			{
 				if (rsList.Images.Count >=1 )
 				{
-					li.ImageIndex = 1;
+					li.ImageIndex = 0;
 				}
 				else
 				{
@@ -526,23 +527,23 @@ namespace UrunTanitim
 
 							// The picture lookup tries BMP, then JPG, then GIF; the first existing
 							// file wins.
-							if (File.Exists(AktifPath+asd.ToUpper()+".BMP"))
+							if (File.Exists(AktifPath+asd+".bmp"))
 							{
-								DosyaAdi=DosyaAdi+asd+".BMP";
+								DosyaAdi=DosyaAdi+asd+".bmp";
 								res=true;
 							}
 							else
 							{
-								if (File.Exists(AktifPath+asd.ToUpper()+".JPG"))
+								if (File.Exists(AktifPath+asd+".jpg"))
 								{
-									DosyaAdi=DosyaAdi+asd+".JPG";
+									DosyaAdi=DosyaAdi+asd+".jpg";
 									res=true;
 								}
 								else
 								{
-									if (File.Exists(AktifPath+asd.ToUpper()+".GIF"))
+									if (File.Exists(AktifPath+asd+".gif"))
 									{
-										DosyaAdi=DosyaAdi+asd+".GIF";
+										DosyaAdi=DosyaAdi+asd+".gif";
 										res=true;
 									}
 								}
