@@ -93,6 +93,9 @@ namespace UrunTanitim
 			this.mgrids=new DataGrid();
 			this.mgrids.Parent=this.panel4;
 			this.mgrids.Dock=DockStyle.Fill;
+			// The grid's handle is created now, before its tab is shown, so that moving the
+			// list position does not throw on Mono.
+			IntPtr gridHandle=this.mgrids.Handle;
 			this.pc1=new PictureBox();
 			this.panelResim.Controls.Add(this.pc1);
 
