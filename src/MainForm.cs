@@ -796,9 +796,8 @@ namespace UrunTanitim
 		public bool ResimGoster(string resim)
 		{				
 			bool Durum=false;
-			// The check uses the folder list even when the all-products list is shown, so an empty
-			// folder list blanks the picture.
-			if (this.P().Count > 0 ) 
+			// The check uses the list being shown: the folder list, or the all-products list.
+			if ((vKontrol==true ? this.P().Count : this.Pfnd().Count) > 0 ) 
 			{
 				string asd="";
 				if (resim=="") asd = ResimUzantiTespit(AktifPath); else asd=resim;
@@ -1247,8 +1246,7 @@ namespace UrunTanitim
 					// The directory vanished, so move on.
 					return;
 				}
-				// Each pass of this loop reads the whole file list again, so with more than 20
-				// files every file is loaded more than once.
+				// Each pass of this loop reads the next batch of at most 20 files.
 				for (int i = 0; i < someFiles.Length;)
 				{
 					int rStep = 20;
@@ -1258,16 +1256,16 @@ namespace UrunTanitim
 						// The step would pass the end of the list, so only take what is left.
 						rStep = someFiles.Length - i;
 					}
-					i += rStep;
 
 					if (someFiles.Length > 0)
 					{
-						foreach (string sX in someFiles)
+						for (int k = i; k < i + rStep; k++)
 						{							
-							findTable.ReadXml(sX);	
+							findTable.ReadXml(someFiles[k]);	
 						}						
 						
 					}
+					i += rStep;
 					
 					
 				}
@@ -1603,7 +1601,6 @@ namespace UrunTanitim
 			this.checkBox1.Size = new System.Drawing.Size(101, 16);
 			this.checkBox1.TabIndex = 4;
 			this.checkBox1.Text = "Bütün Ürünlerde Ara";
-			this.checkBox1.Visible = false;
 			// 
 			// checkVr
 			// 

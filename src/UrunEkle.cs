@@ -516,8 +516,8 @@ namespace UrunTanitim
             bool donen = false;
 
             
-            // This check uses the urunDSet view's count in both modes.
-            if (this.P().Count > 0)
+            // This check uses the count of the list being shown: urunDSet's or findDSet's view.
+            if ((MainForm.vKontrol == true ? this.P().Count : this.Pfnd().Count) > 0)
             {
                 string tam = "";
 
