@@ -80,9 +80,9 @@ namespace UrunTanitim.Tests
             c.GetType().GetMethod(ad, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { e ?? EventArgs.Empty });
         }
 
-        protected void Tikla(string dugme)
+        protected void Tikla(string dugme, Control kok = null)
         {
-            Button b = Bul<Button>(dugme);
+            Button b = Bul<Button>(dugme, kok);
             Assert.True(b.CanSelect, dugme + " cannot be clicked");
             b.PerformClick();
         }

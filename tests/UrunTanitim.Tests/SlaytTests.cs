@@ -17,14 +17,7 @@ namespace UrunTanitim.Tests
             for (int i = 0; i < satir; i++) Tikla("button6");
         }
 
-        static string Ad(Form s) { return s.Controls.Find("label1", true)[0].Text; }
-
-        static void Dugme(Form s, string ad)
-        {
-            Button b = (Button)s.Controls.Find(ad, true)[0];
-            Assert.True(b.CanSelect, ad + " cannot be clicked");
-            b.PerformClick();
-        }
+        string Ad(Form s) { return Bul<Label>("label1", s).Text; }
 
         [Fact]
         public void Slayt_SatirdanBaslar_ZamanlaIlerler_SondaDurur_KonumuGeriVerir()
@@ -57,19 +50,19 @@ namespace UrunTanitim.Tests
             Modal(() => Tikla("button9"), s =>
             {
                 UrunEkle slayt = (UrunEkle)s;
-                Control panel = s.Controls.Find("panelResim", true)[0];
-                Assert.False(s.Controls.Find("button3", true)[0].Visible);
+                Control panel = Bul<Control>("panelResim", s);
+                Assert.False(Bul<Control>("button3", s).Visible);
                 Olay(panel, "OnClick");
                 Assert.False(slayt.trBar.Visible);
-                Dugme(s, "button3");
+                Tikla("button3", s);
                 Assert.Equal("Masa Cam", Ad(s));
-                Dugme(s, "button3");
-                Dugme(s, "button2");
+                Tikla("button3", s);
+                Tikla("button2", s);
                 Assert.Equal("Masa Cam", Ad(s));
                 Olay(panel, "OnClick");
                 Assert.True(slayt.trBar.Visible);
-                Assert.False(s.Controls.Find("button2", true)[0].Visible);
-                Dugme(s, "button4");
+                Assert.False(Bul<Control>("button2", s).Visible);
+                Tikla("button4", s);
                 Assert.Equal("Sandalye", Ad(s));
                 Assert.EndsWith("MB001.jpg", UrunEkle.AktifResim);
                 Olay(panel, "OnDoubleClick");
@@ -106,13 +99,13 @@ namespace UrunTanitim.Tests
             Modal(() => Tikla("button9"), s =>
             {
                 UrunEkle slayt = (UrunEkle)s;
-                CheckBox varyant = (CheckBox)s.Controls.Find("checkVar", true)[0];
+                CheckBox varyant = Bul<CheckBox>("checkVar", s);
                 Assert.False(varyant.Checked);
                 Olay(varyant, "OnClick");
                 Assert.Equal(2, slayt.P().Count);
                 Assert.Equal("Masa Ahşap", Ad(s));
-                Olay(s.Controls.Find("panelResim", true)[0], "OnClick");
-                Dugme(s, "button3");
+                Olay(Bul<Control>("panelResim", s), "OnClick");
+                Tikla("button3", s);
                 Assert.Equal("Masa Cam", Ad(s));
                 Olay(varyant, "OnClick");
                 Assert.Equal(3, slayt.P().Count);

@@ -44,7 +44,7 @@ namespace UrunTanitim.Tests
             Tikla("button2");
             Modal(() => Tikla("button9"), s =>
             {
-                Assert.Equal("Telefon Siyah", s.Controls.Find("label1", true)[0].Text);
+                Assert.Equal("Telefon Siyah", Bul<Label>("label1", s).Text);
                 Assert.Equal(Path.Combine(DataDizin, "Elektronik", "Telefon", "TL001.jpg"), UrunEkle.AktifResim);
                 Assert.NotNull(((UrunEkle)s).pc1.Image);
                 s.Close();

@@ -21,8 +21,6 @@ namespace UrunTanitim.Tests
             return Satir;
         }
 
-        void Tikla(CheckBox k) { Olay(k, "OnClick"); }
-
         [Fact]
         public void Grid_KlasorunUrunleriniTurkceBaslikla_Gosterir()
         {
@@ -102,14 +100,14 @@ namespace UrunTanitim.Tests
             MobilyaAc();
             Sekme(1);
             CheckBox anaStok = Bul<CheckBox>("checkVr");
-            Tikla(anaStok);
+            Olay(anaStok, "OnClick");
             Assert.Equal(3, Satir);
             Assert.Equal("Masa Ahşap", Grid[1, 0]);
             Assert.Equal("1", File.ReadAllText(ExeDizin + "AnaStok.txt").Trim());
-            Tikla(anaStok);
+            Olay(anaStok, "OnClick");
             Assert.Equal(4, Satir);
             Assert.Equal("0", File.ReadAllText(ExeDizin + "AnaStok.txt").Trim());
-            Tikla(anaStok);
+            Olay(anaStok, "OnClick");
             form.Close();
             form.Dispose();
 
