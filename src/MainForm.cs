@@ -468,6 +468,9 @@ namespace UrunTanitim
 			if (AktifPath != "")
 			{
 				XMLDosya = AktifPath +"Data.xml";
+				// Mono's read-only DataGrid stops taking clicks for good when its list goes from
+				// no rows to some rows while bound, so it is unbound until the rows are reloaded.
+				mgrids.DataSource=null;
 				urunDSet.Tables[0].Rows.Clear();
 				f=ck.Checked;
 				ck.Checked=false;	
@@ -483,6 +486,7 @@ namespace UrunTanitim
 					}
 				}
 				else ck.Checked=f;
+				mSource(vKontrol==false);
 			}
 		}
 		public static void XMLOku()
@@ -933,7 +937,8 @@ namespace UrunTanitim
 			{
 				if (checkBox1.Checked==false)
 				{
-					mSource(false);
+					// Unbound while the filter changes, as in XMLOku.
+					mgrids.DataSource=null;
 				
 					if (urunDSet.Tables[0].Rows.Count > 0 )
 					{
@@ -941,12 +946,14 @@ namespace UrunTanitim
 						// every row.
 						urunDSet.Tables[0].DefaultView.RowFilter="STOK_ADI LIKE '"+FiltreKacis(textBox1.Text)+"%'";
 					}
+					mSource(false);
 				}
 				else
 				{
 					// The search across all products filters only when that list has been loaded.
 					if (findDSet.Tables[0].Rows.Count > 0 )
 					{
+						mgrids.DataSource=null;
 						findDSet.Tables[0].DefaultView.RowFilter="STOK_ADI LIKE '"+FiltreKacis(textBox1.Text)+"%'";						
 						mSource(true);
 					}
@@ -1291,6 +1298,8 @@ namespace UrunTanitim
 			this.Enabled=false;
 			try
 			{
+				// Unbound while the rows reload, as in XMLOku.
+				mgrids.DataSource=null;
 				// filtType 1 means grouped by main stock code, 0 means ungrouped and 2 means the
 				// rows must be reloaded before grouping.
 				if (this.checkVr.Checked==true)
@@ -1331,6 +1340,7 @@ namespace UrunTanitim
 						filtType=0;
 					}
 				}		
+				mSource(vKontrol==false);
 				// The choice is saved so the next start restores it from AnaStok.txt.
 				StreamWriter file = new StreamWriter(PathEXE()+"AnaStok.txt");
 				string sVar=(checkVr.Checked ? "1":"0");
@@ -1376,8 +1386,11 @@ namespace UrunTanitim
 				_GSlyt.GelenPoz=poz;								
 				_GSlyt.MainFilt=filter;												
 				_GSlyt.AnaStok=checkVr.Checked;								
+				// "Varyantlar" reloads this form's list: unbound meanwhile, as in XMLOku.
+				mgrids.DataSource=null;
 				_GSlyt.ShowDialog();		
 				_GSlyt=null;
+				mSource(vKontrol==false);
 				if (vKontrol==true)
 				{
 					this.P().Position=GPoz;
