@@ -813,10 +813,12 @@ namespace UrunTanitim
 					pc1.Dock = DockStyle.None;
 					pc1.SizeMode			= PictureBoxSizeMode.StretchImage;
 					
-					// The old bitmap is disposed before loading the next one so its file handle
-					// and memory are released.
+					// The old bitmap is disposed before loading the next one so its memory is
+					// released. A copy of the file's bitmap is shown and the file's own is disposed
+					// at once, which closes the file; Mono's PictureBox draws the copy in every
+					// mode, but a .jpg or .bmp file's own 24-bit bitmap in some modes only.
 					if (urnRsm != null) urnRsm.Dispose();
-					urnRsm= new Bitmap(asd);
+					using (Bitmap dosya=new Bitmap(asd)) urnRsm=new Bitmap(dosya);
 					
 					pc1.Image				= urnRsm as Image;																																						
 					Durum=true;

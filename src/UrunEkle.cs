@@ -533,12 +533,15 @@ namespace UrunTanitim
                     pc1.SizeMode = PictureBoxSizeMode.Normal;
                     AktifResim = tam;
 
-                    // The previous bitmap is disposed before it is replaced. new Bitmap(path)
-                    // keeps the file open until the bitmap is disposed.
+                    // The previous bitmap is disposed before it is replaced. A copy of the
+                    // file's bitmap is shown and the file's own is disposed at once, which
+                    // closes the file; Mono's PictureBox draws the copy in every mode, but a
+                    // .jpg or .bmp file's own 24-bit bitmap in some modes only.
                     if (urnRsm != null)
                         urnRsm.Dispose();
 
-                    urnRsm = new Bitmap(tam);
+                    using (Bitmap dosya = new Bitmap(tam))
+                        urnRsm = new Bitmap(dosya);
                     pc1.Image = urnRsm;
 
                     donen = true;
