@@ -878,6 +878,7 @@ namespace UrunTanitim
 					Durum=false;
 					pc1.Image=null;	
 					AktifResim="";		
+					if (urnRsm != null) urnRsm.Dispose();
 					this.urnRsm=null;
 				}
 			}
@@ -887,6 +888,7 @@ namespace UrunTanitim
 				pc1.Image=null;	
 				Durum=false;			
 				AktifResim="";		
+				if (urnRsm != null) urnRsm.Dispose();
 				this.urnRsm=null;
 			}
 			return Durum;	
