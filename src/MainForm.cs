@@ -1393,6 +1393,7 @@ namespace UrunTanitim
 				// "Varyantlar" reloads this form's list: unbound meanwhile, as in XMLOku.
 				mgrids.DataSource=null;
 				_GSlyt.ShowDialog();		
+				_GSlyt.Dispose();
 				_GSlyt=null;
 				mSource(vKontrol==false);
 				if (vKontrol==true)

@@ -211,17 +211,14 @@ namespace UrunTanitim
                 if (fOkuStr != "" && fOkuStr != null)
                 {
                     // Setting Value raises trBarValueChanged. That handler stops the timer, sets
-                    // the interval to Value*1000+1000 and rewrites Sure.txt. The next lines then
-                    // overwrite the interval, so a stored 3 ends up at 3000 ms here, not 4000.
+                    // the interval to Value*1000+1000 and rewrites Sure.txt.
                     trBar.Value = Convert.ToInt32(fOkuStr);
 
-                    // A stored 0 would give a zero interval, so it is raised to one second.
-                    if (fOkuStr == "0")
-                        fOkuStr = "1";
-
-                    // A non-numeric first line in Sure.txt makes Convert throw at line 202, before
+                    // A stored 0 leaves Value unchanged and raises no handler, so the interval
+                    // is set here as the handler sets it: a stored 3 gives 4000 ms.
+                    // A non-numeric first line in Sure.txt makes Convert throw above, before
                     // this point. A value outside 0..9 makes the Value setter throw.
-                    this.timer1.Interval = Convert.ToInt32(fOkuStr) * 1000;
+                    this.timer1.Interval = (trBar.Value * 1000) + 1000;
                 }
             }
             else
@@ -306,8 +303,8 @@ namespace UrunTanitim
                             // cleared and the XML files are scanned again.
                             MainForm.XMLOku();
                             // The code value is placed inside single quotes in the filter
-                            // expression. A quote inside xFil would change that expression.
-                            MainForm.urunDSet.Tables[0].DefaultView.RowFilter = "ANA_STOKKKODU ='" + xFil + "'";
+                            // expression; a quote inside xFil is doubled to stay part of the value.
+                            MainForm.urunDSet.Tables[0].DefaultView.RowFilter = "ANA_STOKKKODU ='" + xFil.Replace("'", "''") + "'";
                             this.P().Position = 0;
                             label1.Text = MainForm.urunDSet.Tables[0].DefaultView[this.P().Position]["STOK_ADI"].ToString();
                         }
@@ -320,7 +317,7 @@ namespace UrunTanitim
                             string xFil = MainForm.findDSet.Tables[0].DefaultView[this.Pfnd().Position]["ANA_STOKKKODU"].ToString();
                             MainForm.findDSet.Tables[0].Rows.Clear();
                             MainForm.RecurseDirectory(MainForm.MainPath + "*.xml");
-                            MainForm.findDSet.Tables[0].DefaultView.RowFilter = "ANA_STOKKKODU ='" + xFil + "'";
+                            MainForm.findDSet.Tables[0].DefaultView.RowFilter = "ANA_STOKKKODU ='" + xFil.Replace("'", "''") + "'";
                             this.Pfnd().Position = 0;
                             label1.Text = MainForm.findDSet.Tables[0].DefaultView[this.Pfnd().Position]["STOK_ADI"].ToString();
                         }
@@ -578,6 +575,8 @@ namespace UrunTanitim
                 {
                     donen = false;
                     pc1.Image = null;
+                    if (urnRsm != null)
+                        urnRsm.Dispose();
                     urnRsm = null;
                     AktifResim = "";
                 }
@@ -586,6 +585,8 @@ namespace UrunTanitim
             {
                 pc1.Image = null;
                 donen = false;
+                if (urnRsm != null)
+                    urnRsm.Dispose();
                 urnRsm = null;
                 AktifResim = "";
             }
@@ -684,7 +685,7 @@ namespace UrunTanitim
             else if (a == c && b < d)
             {
                 c1 = c;
-                d1 = d;
+                d1 = b;
             }
             else if (a > c && b == d)
             {
@@ -713,7 +714,7 @@ namespace UrunTanitim
             }
             else if (a < c && b == d)
             {
-                c1 = c;
+                c1 = a;
                 d1 = d;
             }
             else if (a < c && b > d)
@@ -846,6 +847,8 @@ namespace UrunTanitim
                 {
                     components.Dispose();
                 }
+                if (urnRsm != null)
+                    urnRsm.Dispose();
             }
             base.Dispose( disposing );
         }

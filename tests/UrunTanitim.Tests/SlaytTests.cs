@@ -1,3 +1,4 @@
+using System;
 using System.Diagnostics;
 using System.IO;
 using System.Windows.Forms;
@@ -115,6 +116,43 @@ namespace UrunTanitim.Tests
             });
             Assert.True(Bul<CheckBox>("checkVr").Checked);
             Assert.Equal(1, form.P().Position);
+        }
+
+        [Fact]
+        public void Varyantlar_AnaStokKodundaKesme_IkiListedeDeSuzer()
+        {
+            string klasor = Path.Combine(DataDizin, "Italyan");
+            Directory.CreateDirectory(klasor);
+            string xml = "";
+            foreach (string[] u in new[] { new[] { "Fincan Beyaz", "IT001", "D'ORO" }, new[] { "Fincan Siyah", "IT002", "D'ORO" }, new[] { "Tabak", "IT003", "TABAK" } })
+                xml += "<Table1><STOK_ADI>" + u[0] + "</STOK_ADI><STOKKODU>" + u[1] + "</STOKKODU><ANA_STOKKKODU>" + u[2] + "</ANA_STOKKKODU></Table1>";
+            File.WriteAllText(Path.Combine(klasor, "Data.xml"), "<NewDataSet>" + xml + "</NewDataSet>");
+            try
+            {
+                File.WriteAllText(ExeDizin + "Sure.txt", "9\n");
+                Baslat();
+                Etkinlestir("Italyan");
+                Sekme(1);
+                Olay(Bul<CheckBox>("checkVr"), "OnClick");
+                Assert.Equal(2, Satir);
+                Action varyantlar = () => Modal(() => Tikla("button9"), s =>
+                {
+                    UrunEkle slayt = (UrunEkle)s;
+                    Olay(Bul<CheckBox>("checkVar", s), "OnClick");
+                    Assert.Equal(2, MainForm.vKontrol ? slayt.P().Count : slayt.Pfnd().Count);
+                    Assert.Equal("Fincan Beyaz", Ad(s));
+                    s.Close();
+                });
+                varyantlar();
+                // The same in the all-products list, grouped again and searched down to the D'ORO row.
+                Yanitla(() => Olay(Bul<CheckBox>("checkBox1"), "OnClick"), "Yes");
+                Olay(Bul<CheckBox>("checkVr"), "OnClick");
+                Bul<TextBox>("textBox1").Text = "Fincan";
+                Tikla("button2");
+                Assert.Equal(1, Satir);
+                varyantlar();
+            }
+            finally { Directory.Delete(klasor, true); }
         }
 
         [Fact]
