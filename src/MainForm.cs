@@ -106,7 +106,7 @@ namespace UrunTanitim
 			this.tabPage3.DoubleClick+=new System.EventHandler(this.tabPage3DoubleClick);
 			this.panelResim.DoubleClick+=new System.EventHandler(this.panelResimDoubleClick);
 			this.tabControl1.SelectedIndexChanged+=new System.EventHandler(this.tbControlSelectChange);            
-			this.checkVr.Click+=new System.EventHandler(this.cehckVrClick);
+			this.checkVr.Click+=new System.EventHandler(this.checkVrClick);
 			this.checkBox1.Click+=new System.EventHandler(this.checkBox1Click);
 		}
 		
@@ -220,7 +220,7 @@ namespace UrunTanitim
 					if (Platform()==true) Directory.CreateDirectory(APath().Substring(6)); else Directory.CreateDirectory(APath());
 				}
 				MainPath=APath();
-				listView1.ItemActivate += new System.EventHandler(this.ListView1SelectChange);
+				listView1.ItemActivate += new System.EventHandler(this.ListView1ItemActivate);
 
 				// The columns must match the element names in the Data.xml files, since ReadXml
 				// fills only the columns that exist here.
@@ -482,7 +482,7 @@ namespace UrunTanitim
 					ck.Checked=f;
 					if (checkVr.Checked==true)
 					{
-						cehckVrClick(null,null);
+						checkVrClick(null,null);
 					}
 				}
 				else ck.Checked=f;
@@ -505,7 +505,7 @@ namespace UrunTanitim
 
 			}
 		}
-		private void ListView1SelectChange(object sender, System.EventArgs e)
+		private void ListView1ItemActivate(object sender, System.EventArgs e)
 		{
 			this.Enabled=false;
 			Cursor.Current=Cursors.WaitCursor;
@@ -1296,7 +1296,7 @@ namespace UrunTanitim
 			
 		}
 
-		public void cehckVrClick(object sender, System.EventArgs e)
+		public void checkVrClick(object sender, System.EventArgs e)
 		{
 			Cursor.Current=Cursors.WaitCursor;
 			this.Enabled=false;

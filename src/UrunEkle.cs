@@ -269,7 +269,7 @@ namespace UrunTanitim
 
             // The handler is attached before Checked is assigned. Assigning Checked in code does
             // not raise Click, so the filter logic does not run during load.
-            this.checkVar.Click += new System.EventHandler(this.cehckVarClick);
+            this.checkVar.Click += new System.EventHandler(this.checkVarClick);
             // The box starts checked unless the caller opened the form on a main stock item.
             checkVar.Checked = !AnaStok;
 
@@ -282,7 +282,7 @@ namespace UrunTanitim
         /// starts at the first one. Unchecking removes the filter and returns to the position saved
         /// in PozMain.
         /// </summary>
-        private void cehckVarClick(object sender, System.EventArgs e)
+        private void checkVarClick(object sender, System.EventArgs e)
         {
             timer1.Enabled = false;
             this.Enabled = false;
