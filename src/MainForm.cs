@@ -110,12 +110,12 @@ namespace UrunTanitim
 			this.checkBox1.Click+=new System.EventHandler(this.checkBox1Click);
 		}
 		
-		public ListViewItem MainMenuOlustur(string MenuAdi, bool Direct)
+		public ListViewItem ListeOgesiEkle(string Ad, bool Dizin)
 		{
 			listView1.BeginUpdate();
 
-			ListViewItem li = new ListViewItem(MenuAdi);//Listeye ekliyor.
-			if (Direct==false)
+			ListViewItem li = new ListViewItem(Ad);//Listeye ekliyor.
+			if (Dizin==false)
 			{
 				// Files take the file icon at index 1, folders the folder icon at index 0, the
 				// order MainFormLoad loads them in. With only one icon loaded, a file item still
@@ -153,7 +153,7 @@ namespace UrunTanitim
 			this.Text=ProgramAd+" " +VersionNo;
 
 			Bitmap bm;
-			// The folder icon goes in at index 0 and the file icon at index 1; MainMenuOlustur
+			// The folder icon goes in at index 0 and the file icon at index 1; ListeOgesiEkle
 			// relies on that order.
 			if (File.Exists(PathEXE()+"GDir.bmp"))
 			{
@@ -170,9 +170,9 @@ namespace UrunTanitim
 			// AnaStok.txt holds "1" or "0" and restores the checkVr state from the last session.
 			if (File.Exists(PathEXE()+"AnaStok.txt"))
 			{
-				StreamReader File=new StreamReader(PathEXE()+"AnaStok.txt");
-				string sVar = File.ReadLine();				
-				File.Close();File=null;
+				StreamReader fOku=new StreamReader(PathEXE()+"AnaStok.txt");
+				string sVar = fOku.ReadLine();				
+				fOku.Close();fOku=null;
 				if (sVar!="")
 				{
 					this.checkVr.Checked=(sVar=="1" ? true : false);
@@ -509,23 +509,23 @@ namespace UrunTanitim
 		{
 			this.Enabled=false;
 			Cursor.Current=Cursors.WaitCursor;
-			string asd="";
+			string secilen="";
 			try
 			{
 				
 				foreach (int indices in listView1.SelectedIndices)
 				{					
-					asd=listView1.Items[indices].Text;
+					secilen=listView1.Items[indices].Text;
 				}
-				if (asd != "")
+				if (secilen != "")
 				{					
 					// Names of four characters or fewer are always treated as folders and never
 					// looked up as picture files.
-					if (asd.Length > 4)
+					if (secilen.Length > 4)
 					{
-						if (Directory.Exists(AktifPath+asd))
+						if (Directory.Exists(AktifPath+secilen))
 						{
-							ListeyiDuzenle(AktifPath+asd);
+							ListeyiDuzenle(AktifPath+secilen);
 						}
 						else
 						{							
@@ -534,23 +534,23 @@ namespace UrunTanitim
 
 							// The picture lookup tries BMP, then JPG, then GIF; the first existing
 							// file wins.
-							if (File.Exists(AktifPath+asd+".bmp"))
+							if (File.Exists(AktifPath+secilen+".bmp"))
 							{
-								DosyaAdi=DosyaAdi+asd+".bmp";
+								DosyaAdi=DosyaAdi+secilen+".bmp";
 								res=true;
 							}
 							else
 							{
-								if (File.Exists(AktifPath+asd+".jpg"))
+								if (File.Exists(AktifPath+secilen+".jpg"))
 								{
-									DosyaAdi=DosyaAdi+asd+".jpg";
+									DosyaAdi=DosyaAdi+secilen+".jpg";
 									res=true;
 								}
 								else
 								{
-									if (File.Exists(AktifPath+asd+".gif"))
+									if (File.Exists(AktifPath+secilen+".gif"))
 									{
-										DosyaAdi=DosyaAdi+asd+".gif";
+										DosyaAdi=DosyaAdi+secilen+".gif";
 										res=true;
 									}
 								}
@@ -563,19 +563,19 @@ namespace UrunTanitim
 							else 
 							{
 								Cursor.Current=Cursors.Default;
-								MessageBox.Show("Hata : Dosya Formatı Hatalı   : "+asd,ProgramAd);
+								MessageBox.Show("Hata : Dosya Formatı Hatalı   : "+secilen,ProgramAd);
 							}
 						}						
 					}
 					else
 					{
-						ListeyiDuzenle(AktifPath+asd);
+						ListeyiDuzenle(AktifPath+secilen);
 					}
 				}
 			}
-			catch(Exception sd)
+			catch(Exception hata)
 			{
-				MessageBox.Show("Hata : "+sd.ToString() +asd,ProgramAd);
+				MessageBox.Show("Hata : "+hata.ToString() +secilen,ProgramAd);
 				pc1.Image=null;
 				label2.Text="";
 				// After a failure AktifPath steps back one level, so the next click is resolved
@@ -607,20 +607,20 @@ namespace UrunTanitim
 
 				// The listing reads the path as given, not AktifPath, so both forms with and
 				// without a trailing backslash are accepted.
-				string [] Dir1=Directory.GetDirectories(Path);			
+				string [] Dizinler=Directory.GetDirectories(Path);			
 				listView1.Items.Clear();			
-				for (int i=0; i<=Dir1.Length-1;i++)
+				for (int i=0; i<=Dizinler.Length-1;i++)
 				{			
-					MainMenuOlustur(DizinAdiGetir(Dir1[i]),true);				
+					ListeOgesiEkle(DizinAdiGetir(Dizinler[i]),true);				
 				}
-				string [] Dir=Directory.GetFiles(Path);	
+				string [] Dosyalar=Directory.GetFiles(Path);	
 			
-				for (int i=0; i<=Dir.Length-1;i++)
+				for (int i=0; i<=Dosyalar.Length-1;i++)
 				{			
 					// Directory.GetFiles returns full paths, so the comparison with the bare icon
 					// names never matches and only Data.xml in the current folder is kept off the
 					// list.
-					if (Dir[i] != "GFile.bmp" && Dir[i] !="GDir.bmp" && Dir[i]!= AktifPath+"Data.xml" )MainMenuOlustur(DizinAdiGetir(Dir[i]),false);				
+					if (Dosyalar[i] != "GFile.bmp" && Dosyalar[i] !="GDir.bmp" && Dosyalar[i]!= AktifPath+"Data.xml" )ListeOgesiEkle(DizinAdiGetir(Dosyalar[i]),false);				
 				}								
 				// XMLOku reloads the product rows of the folder just opened and keeps the grouping
 				// state of checkVr.
@@ -803,13 +803,13 @@ namespace UrunTanitim
 			// The check uses the list being shown: the folder list, or the all-products list.
 			if ((vKontrol==true ? this.P().Count : this.Pfnd().Count) > 0 ) 
 			{
-				string asd="";
-				if (resim=="") asd = ResimUzantiTespit(AktifPath); else asd=resim;
+				string tam="";
+				if (resim=="") tam = ResimUzantiTespit(AktifPath); else tam=resim;
 			
-				string asd2=asd;
-				if (File.Exists(asd))
+				string asd2=tam;
+				if (File.Exists(tam))
 				{
-					AktifResim=asd;
+					AktifResim=tam;
 					pc1.Dock = DockStyle.None;
 					pc1.SizeMode			= PictureBoxSizeMode.StretchImage;
 					
@@ -818,7 +818,7 @@ namespace UrunTanitim
 					// at once, which closes the file; Mono's PictureBox draws the copy in every
 					// mode, but a .jpg or .bmp file's own 24-bit bitmap in some modes only.
 					if (urnRsm != null) urnRsm.Dispose();
-					using (Bitmap dosya=new Bitmap(asd)) urnRsm=new Bitmap(dosya);
+					using (Bitmap dosya=new Bitmap(tam)) urnRsm=new Bitmap(dosya);
 					
 					pc1.Image				= urnRsm as Image;																																						
 					Durum=true;
@@ -839,7 +839,7 @@ namespace UrunTanitim
 					}
 					else
 					{
-						label2.Text=DizinAdiGetir(asd);
+						label2.Text=DizinAdiGetir(tam);
 					}
 				
 					//Resimleri Yeni Boyut a göre ßizelim...

@@ -185,17 +185,17 @@ namespace UrunTanitim
             this.trBar.Maximum = 9;
             // popup menu oluþturma
             this.popup1 = new ContextMenu();
-            MenuItem fopup = new MenuItem();
+            MenuItem zoomItem = new MenuItem();
             this.popup1.Popup += new System.EventHandler(this.popup1Popup);
-            fopup.Text = "Zoom";
-            fopup.Click += new System.EventHandler(this.zoomItemClick);
+            zoomItem.Text = "Zoom";
+            zoomItem.Click += new System.EventHandler(this.zoomItemClick);
 
-            MenuItem fopup1 = new MenuItem();
-            fopup1.Text = "Kapat";
-            fopup1.Click += new System.EventHandler(this.close1Click);
+            MenuItem closeItem = new MenuItem();
+            closeItem.Text = "Kapat";
+            closeItem.Click += new System.EventHandler(this.closeItemClick);
 
-            popup1.MenuItems.Add(fopup);
-            popup1.MenuItems.Add(fopup1);
+            popup1.MenuItems.Add(zoomItem);
+            popup1.MenuItems.Add(closeItem);
             pc1.ContextMenu = popup1;
 
             this.timer1 = new System.Windows.Forms.Timer();
@@ -366,7 +366,7 @@ namespace UrunTanitim
         /// </summary>
         private void timer1Tick(object sender, System.EventArgs e)
         {
-            bool cond = false;
+            bool sonSatir = false;
             // The form is disabled and the timer stopped while a picture loads, so clicks and
             // further ticks cannot run the step twice.
             this.Enabled = false;
@@ -379,7 +379,7 @@ namespace UrunTanitim
                 {
                     if ((this.P().Position < this.P().Count - 1) == false)
                     {
-                        cond = true;
+                        sonSatir = true;
                     }
                     else
                     {
@@ -391,7 +391,7 @@ namespace UrunTanitim
                 {
                     if ((this.Pfnd().Position < this.Pfnd().Count - 1) == false)
                     {
-                        cond = true;
+                        sonSatir = true;
                     }
                     else
                     {
@@ -402,7 +402,7 @@ namespace UrunTanitim
 
                 this.ResimGoster( "" );
 
-                if (cond == true)
+                if (sonSatir == true)
                     timer1.Enabled = false;
                 else
                     timer1.Enabled = true;
@@ -436,7 +436,7 @@ namespace UrunTanitim
             }
         }
 
-        private void close1Click(object sender, System.EventArgs e)
+        private void closeItemClick(object sender, System.EventArgs e)
         {
             this.Close();
         }
@@ -447,25 +447,25 @@ namespace UrunTanitim
         /// </summary>
         public string ResimUzantiTespit(string Pth)
         {
-            string strTesp = "";
+            string stokKodu = "";
             string tam = "";
 
             if (MainForm.vKontrol == true)
             {
                 if (this.P().Count > 0)
-                    strTesp = MainForm.urunDSet.Tables[0].DefaultView[this.P().Position]["STOKKODU"].ToString();
+                    stokKodu = MainForm.urunDSet.Tables[0].DefaultView[this.P().Position]["STOKKODU"].ToString();
             }
             else
             {
                 if (this.Pfnd().Count > 0)
-                    strTesp = MainForm.findDSet.Tables[0].DefaultView[this.Pfnd().Position]["STOKKODU"].ToString();
+                    stokKodu = MainForm.findDSet.Tables[0].DefaultView[this.Pfnd().Position]["STOKKODU"].ToString();
             }
 
-            if (strTesp != "")
+            if (stokKodu != "")
             {
                 if (MainForm.vKontrol == true)
                 {
-                    tam = Pth + strTesp;
+                    tam = Pth + stokKodu;
                 }
                 else
                 {
@@ -482,7 +482,7 @@ namespace UrunTanitim
                     if (MainForm.findDSet.Tables[0].DefaultView[this.Pfnd().Position]["ALT_GRUBU"].ToString() != "")
                         tam += MainForm.findDSet.Tables[0].DefaultView[this.Pfnd().Position]["ALT_GRUBU"].ToString() + MainForm.sf.Substring(0, 1);
 
-                    tam += strTesp;
+                    tam += stokKodu;
                 }
             }
 
@@ -646,12 +646,12 @@ namespace UrunTanitim
         }
 
         /// <summary>
-        /// Returns the floored width (jkr == 1) or height (any other jkr) for showing a rsmG x rsmY
+        /// Returns the floored width (kenar == 1) or height (any other kenar) for showing a rsmG x rsmY
         /// image inside a pcW x pcH area. The aspect ratio is kept whenever one dimension has to be
         /// scaled. Non-positive inputs are treated as 1, and the result is never below 1. Example:
         /// 800x600 into 400x300 gives 800/(600/300) = 400 wide and 300 high.
         /// </summary>
-        public static int zoomImage(int rsmG, int rsmY, int jkr, int pcW, int pcH)
+        public static int zoomImage(int rsmG, int rsmY, int kenar, int pcW, int pcH)
         {
             double a = rsmG;
             double b = rsmY;
@@ -744,7 +744,7 @@ namespace UrunTanitim
                 d1 = 1;
 
             // Math.Floor truncates toward zero, so 266.67 becomes 266.
-            if (jkr == 1)
+            if (kenar == 1)
                 return Convert.ToInt32(Math.Floor(c1));
 
             else
