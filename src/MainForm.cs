@@ -158,13 +158,13 @@ namespace UrunTanitim
 			if (File.Exists(PathEXE()+"GDir.bmp"))
 			{
 				bm = new Bitmap(PathEXE()+"GDir.bmp");				
-				rsList.Images.Add(bm as Image);//Rsim Ekliyor..
+				rsList.Images.Add(bm);//Rsim Ekliyor..
 				bm=null;
 			}
 			if (File.Exists(PathEXE()+"GFile.bmp"))
 			{
 				bm = new Bitmap(PathEXE()+"GFile.bmp");				
-				rsList.Images.Add(bm as Image);//Rsim Ekliyor..
+				rsList.Images.Add(bm);//Rsim Ekliyor..
 				bm=null;
 			}
 			// AnaStok.txt holds "1" or "0" and restores the checkVr state from the last session.
@@ -595,7 +595,6 @@ namespace UrunTanitim
 			this.Enabled=false;
 			try
 			{
-				string TmpPath;
 				// AktifPath always ends in a single backslash so later code can append a file or
 				// folder name straight onto it.
 				if (Path.Substring(Path.Length-1,1) == sf.Substring(0,1))
@@ -603,7 +602,6 @@ namespace UrunTanitim
 					AktifPath=Path;
 				}
 				else AktifPath=Path+sf.Substring(0,1);				
-				TmpPath=AktifPath;
 
 				// The listing reads the path as given, not AktifPath, so both forms with and
 				// without a trailing backslash are accepted.
@@ -728,15 +726,13 @@ namespace UrunTanitim
 		}
 		public System.Windows.Forms.CurrencyManager P()
 		{
-			System.Windows.Forms.CurrencyManager cur_P=(System.Windows.Forms.CurrencyManager)
+			return (System.Windows.Forms.CurrencyManager)
 				this.BindingContext[urunDSet.Tables[0].DefaultView];
-			return cur_P;
 		}
 		public System.Windows.Forms.CurrencyManager Pfnd()
 		{
-			System.Windows.Forms.CurrencyManager cur_P=(System.Windows.Forms.CurrencyManager)
+			return (System.Windows.Forms.CurrencyManager)
 				this.BindingContext[findDSet.Tables[0].DefaultView];
-			return cur_P;
 		}
 
 		/// <summary>
@@ -806,7 +802,6 @@ namespace UrunTanitim
 				string tam="";
 				if (resim=="") tam = ResimUzantiTespit(AktifPath); else tam=resim;
 			
-				string asd2=tam;
 				if (File.Exists(tam))
 				{
 					AktifResim=tam;
@@ -820,7 +815,7 @@ namespace UrunTanitim
 					if (urnRsm != null) urnRsm.Dispose();
 					using (Bitmap dosya=new Bitmap(tam)) urnRsm=new Bitmap(dosya);
 					
-					pc1.Image				= urnRsm as Image;																																						
+					pc1.Image				= urnRsm;																																						
 					Durum=true;
 					// An explicit file name comes from the category list, so the caption shows the
 					// file name rather than a product name.

@@ -52,16 +52,12 @@ namespace UrunTanitim
 
         public CurrencyManager P()
         {
-            CurrencyManager kng;
-            kng = (CurrencyManager)this.BindingContext[MainForm.urunDSet.Tables[0].DefaultView];
-            return kng;
+            return (CurrencyManager)this.BindingContext[MainForm.urunDSet.Tables[0].DefaultView];
         }
 
         public CurrencyManager Pfnd()
         {
-            CurrencyManager kng;
-            kng = (CurrencyManager)this.BindingContext[MainForm.findDSet.Tables[0].DefaultView];
-            return kng;
+            return (CurrencyManager)this.BindingContext[MainForm.findDSet.Tables[0].DefaultView];
         }
 
         /// <summary>
@@ -377,7 +373,7 @@ namespace UrunTanitim
 
                 if (MainForm.vKontrol == true)
                 {
-                    if ((this.P().Position < this.P().Count - 1) == false)
+                    if (this.P().Position >= this.P().Count - 1)
                     {
                         sonSatir = true;
                     }
@@ -389,7 +385,7 @@ namespace UrunTanitim
                 }
                 else
                 {
-                    if ((this.Pfnd().Position < this.Pfnd().Count - 1) == false)
+                    if (this.Pfnd().Position >= this.Pfnd().Count - 1)
                     {
                         sonSatir = true;
                     }
@@ -523,8 +519,6 @@ namespace UrunTanitim
                 else
                     tam = resim;
 
-                string tam1 = tam;
-
                 if (File.Exists(tam) == true)
                 {
                     pc1.SizeMode = PictureBoxSizeMode.Normal;
@@ -608,13 +602,13 @@ namespace UrunTanitim
         {
             if (pc1.Image != null)
             {
-                if ((pc1.SizeMode == PictureBoxSizeMode.AutoSize) == true)
+                if (pc1.SizeMode == PictureBoxSizeMode.AutoSize)
                 {
                     pc1.SizeMode = PictureBoxSizeMode.StretchImage;
                     this.pc1.Dock = DockStyle.Fill;
                     button1.Text = "-";
                 }
-                else if ((pc1.SizeMode == PictureBoxSizeMode.StretchImage) == true)
+                else if (pc1.SizeMode == PictureBoxSizeMode.StretchImage)
                 {
                     pc1.SizeMode = PictureBoxSizeMode.Normal;
 
@@ -623,7 +617,7 @@ namespace UrunTanitim
                     pc1.Size = pc1.Image.Size;
 
                 }
-                else if ((pc1.SizeMode == PictureBoxSizeMode.Normal) == true)
+                else if (pc1.SizeMode == PictureBoxSizeMode.Normal)
                 {
                     // Docking Fill first makes pc1's size equal to the free panel area, which
                     // zoomImage uses as the box. The control is then undocked so it keeps the
