@@ -79,7 +79,7 @@ namespace UrunTanitim
 
 	
 		public static void Main(string[] args)
-		{	//Sayfayý Çalýþtýrýyoruz..				
+		{	//Sayfayı Çalıştırıyoruz..				
 			Application.Run(new MainForm());
 		}
 		private System.ComponentModel.IContainer components = null;
@@ -837,7 +837,7 @@ namespace UrunTanitim
 						label2.Text=DizinAdiGetir(tam);
 					}
 				
-					//Resimleri Yeni Boyut a göre ßizelim...
+					//Resimleri Yeni Boyut a göre çizelim...
 					if (button1.Text=="-")
 					{
 						pc1.SizeMode =PictureBoxSizeMode.CenterImage ;
@@ -845,7 +845,7 @@ namespace UrunTanitim
 					}
 					else if (button1.Text=="--")
 					{
-						//Resmi Panel a Sýkýþtýralým							
+						//Resmi Panel a Sıkıştıralım							
 						pc1.Dock=DockStyle.Fill;
 						// The picture box is docked first so Width and Height hold the panel size
 						// that zoomImage fits the picture into.
@@ -1417,7 +1417,7 @@ namespace UrunTanitim
 		}
 
 		/// <summary>
-		/// Kullanýlan Kaynaklarý Boþalt.
+		/// Kullanılan Kaynakları Boşalt.
 		/// </summary>
 		protected override void Dispose( bool disposing )
 		{
@@ -1434,7 +1434,7 @@ namespace UrunTanitim
 		#region Windows Form Designer generated code
 		/// <summary>
 		/// Designer destegi icin gerekli metot - bu metodun 
-		/// içeriðini kod düzenleyici ile deðiþtirmeyin.
+		/// içeriğini kod düzenleyici ile değiştirmeyin.
 		/// </summary>
 		private void InitializeComponent()
 		{

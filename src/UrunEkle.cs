@@ -165,7 +165,7 @@ namespace UrunTanitim
 
         private void UrunEkleLoad(object sender, System.EventArgs e)
         {
-            // trackbar oluþturma
+            // trackbar oluşturma
             this.trBar = new System.Windows.Forms.TrackBar();
             this.trBar.Parent = this.panelBar;
             this.trBar.Dock = DockStyle.Fill;
@@ -179,7 +179,7 @@ namespace UrunTanitim
             button3.Visible = false;
 
             this.trBar.Maximum = 9;
-            // popup menu oluþturma
+            // popup menu oluşturma
             this.popup1 = new ContextMenu();
             MenuItem zoomItem = new MenuItem();
             this.popup1.Popup += new System.EventHandler(this.popup1Popup);
