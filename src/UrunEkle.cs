@@ -10,7 +10,7 @@ namespace UrunTanitim
     
     public class UrunEkle : Form
     {
-  				public static string AktifResim = "";
+        public static string AktifResim = "";
         public PictureBox pc1 = null;
         
         private Bitmap urnRsm;
@@ -31,8 +31,8 @@ namespace UrunTanitim
         private System.Windows.Forms.Button button3;
         private System.Windows.Forms.CheckBox checkVar;
         private System.Windows.Forms.Button button1;
-    	  private System.Windows.Forms.Panel panelResim;
-				private System.Windows.Forms.Panel panelBar;
+        private System.Windows.Forms.Panel panelResim;
+        private System.Windows.Forms.Panel panelBar;
         /// <summary>
         /// Required designer variable.
         /// </summary>
@@ -147,7 +147,7 @@ namespace UrunTanitim
 
         private void popup1Popup(object sender, System.EventArgs e)
         {
-                timer1.Enabled = false;
+            timer1.Enabled = false;
         }
 
         /// <summary>
@@ -155,12 +155,12 @@ namespace UrunTanitim
         /// </summary>
         private void trBarMouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
         {
-                timer1.Enabled = false;
+            timer1.Enabled = false;
         }
 
         private void trBarMouseUp(object sender, System.Windows.Forms.MouseEventArgs e)
         {
-                timer1.Enabled = true;
+            timer1.Enabled = true;
         }
 
         private void UrunEkleLoad(object sender, System.EventArgs e)
@@ -759,9 +759,9 @@ namespace UrunTanitim
 
                 if (MainForm.vKontrol == true)
                 {
-                                this.P().Position--;
+                    this.P().Position--;
                 
-                                label1.Text = MainForm.urunDSet.Tables[0].DefaultView[this.P().Position]["STOK_ADI"].ToString();
+                    label1.Text = MainForm.urunDSet.Tables[0].DefaultView[this.P().Position]["STOK_ADI"].ToString();
                 }
                 else
                 {
@@ -789,8 +789,8 @@ namespace UrunTanitim
 
                 if (MainForm.vKontrol == true)
                 {
-                                this.P().Position++;
-                                label1.Text = MainForm.urunDSet.Tables[0].DefaultView[this.P().Position]["STOK_ADI"].ToString();
+                    this.P().Position++;
+                    label1.Text = MainForm.urunDSet.Tables[0].DefaultView[this.P().Position]["STOK_ADI"].ToString();
                 }
                 else
                 {
@@ -816,9 +816,9 @@ namespace UrunTanitim
 
             if (MainForm.vKontrol == true)
             {
-                    this.P().Position = 0;
-                    label1.Text = MainForm.urunDSet.Tables[0].DefaultView[this.P().Position]["STOK_ADI"].ToString();
-                    this.ResimGoster("");
+                this.P().Position = 0;
+                label1.Text = MainForm.urunDSet.Tables[0].DefaultView[this.P().Position]["STOK_ADI"].ToString();
+                this.ResimGoster("");
             }
             else
             {
