@@ -175,7 +175,7 @@ namespace UrunTanitim
 				fOku.Close();fOku=null;
 				if (sVar!="")
 				{
-					this.checkVr.Checked=(sVar=="1" ? true : false);
+					this.checkVr.Checked=(sVar=="1");
 				}
 
 			}
@@ -1401,7 +1401,7 @@ namespace UrunTanitim
 				}
 				// Setting Checked in code does not raise Click, so the grouping is not reapplied
 				// here.
-				checkVr.Checked=(filtType==1? true:false);
+				checkVr.Checked=(filtType==1);
 				ResimGoster("");
 			}
 			else
